@@ -53,6 +53,30 @@ namespace XamGridCheckBoxSelector
             cb.IsChecked = !(sender as CheckBox).IsChecked;
         }
 
+        private void CheckBox_Checked(object sender, RoutedEventArgs e)
+        {
+            this.SelectRowOf(sender as CheckBox, true);
+        }
+
+        private void CheckBox_Unchecked(object sender, RoutedEventArgs e)
+        {
+            this.SelectRowOf(sender as CheckBox, false);
+        }
+
+        /// <summary>
+        /// Selects or deselects the row that holds the given check box.
+        /// </summary>
+        private void SelectRowOf(CheckBox checkBox, bool isSelected)
+        {
+            foreach (Row row in xamGrid1.Rows)
+            {
+                if (Infragistics.Windows.Utilities.GetDescendantFromName(row.Control, "checkBox1") == checkBox)
+                {
+                    row.IsSelected = isSelected;
+                }
+            }
+        }
+
         private void xamGrid1_CellClicked(object sender, CellClickedEventArgs e)
         {
             // Every row's check box is cleared first so that afterwards only the clicked row's
