@@ -44,13 +44,14 @@ namespace XamGridCheckBoxSelector
             this.DataContext = this.coll;
         }
         /// <summary>
-        /// Flips the box on press so the click state toggles here; the CheckBox's own click
-        /// handling may toggle it again on release, and this handler never sets Handled.
+        /// Flips the box on press so the click state toggles here; the press is marked handled so
+        /// that the CheckBox's own click handling does not toggle it again on release.
         /// </summary>
         private void CheckBox_PreviewMouseLeftButtonDown(object sender, MouseButtonEventArgs e)
         {
             CheckBox cb = sender as CheckBox;
             cb.IsChecked = !(sender as CheckBox).IsChecked;
+            e.Handled = true;
         }
 
         private void CheckBox_Checked(object sender, RoutedEventArgs e)
