@@ -86,9 +86,12 @@ namespace XamGridCheckBoxSelector
             {
                 // Fetch check box
                 CheckBox checkBoxOfRow = Infragistics.Windows.Utilities.GetDescendantFromName(row.Control, "checkBox1") as CheckBox;
-                // GetDescendantFromName can return null when a row has no realized control or no
-                // element named checkBox1, and this line then throws.
-                checkBoxOfRow.IsChecked = false;
+                // GetDescendantFromName returns null when a row has no realized control; such a row
+                // has no box to clear.
+                if (checkBoxOfRow != null)
+                {
+                    checkBoxOfRow.IsChecked = false;
+                }
             }
             
             // Check only the checkbox of the row where it was clicked
