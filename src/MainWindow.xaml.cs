@@ -50,7 +50,7 @@ namespace XamGridCheckBoxSelector
         private void CheckBox_PreviewMouseLeftButtonDown(object sender, MouseButtonEventArgs e)
         {
             CheckBox cb = sender as CheckBox;
-            cb.IsChecked = !(sender as CheckBox).IsChecked;
+            cb.IsChecked = !cb.IsChecked;
             e.Handled = true;
         }
 
