@@ -4,7 +4,6 @@ using System.ComponentModel;
 using System.Windows;
 using System.Windows.Controls;
 using System.Windows.Input;
-using System.Windows.Media.Effects;
 using Infragistics.Controls.Grids;
 
 namespace XamGridCheckBoxSelector
