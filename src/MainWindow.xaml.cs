@@ -85,8 +85,8 @@ namespace XamGridCheckBoxSelector
             {
                 // Fetch check box
                 CheckBox checkBoxOfRow = Infragistics.Windows.Utilities.GetDescendantFromName(row.Control, "checkBox1") as CheckBox;
-                // GetDescendantFromName returns null when a row has no realized control; such a row
-                // has no box to clear.
+                // GetDescendantFromName returns null when a row holds no element named checkBox1;
+                // such a row has no box to clear.
                 if (checkBoxOfRow != null)
                 {
                     checkBoxOfRow.IsChecked = false;
